@@ -233,6 +233,10 @@ namespace ABCButtons_implementation______ {
         }
         public static void __InitModule() {
             __pressedButton = null;
+            OldOnMouseDown = GraphABC.GraphABC.OnMouseDown;
+            OldOnMouseUp = GraphABC.GraphABC.OnMouseUp;
+            GraphABC.GraphABC.OnMouseDown = ButtonsMouseDown;
+            GraphABC.GraphABC.OnMouseUp = ButtonsMouseUp;
         }
         public static void FinalizeButtonsModule() {
             ABCButtons.ABCButtons.__FinalizeModule__();
@@ -718,6 +722,10 @@ namespace Project_Altalix {
             }
         }
         public static void ShutdownApplication() {
+        }
+        public static void Main() {
+            InitializeApplication();
+            CreateButtons();
         }
         public Project_Altalix() {
         }
