@@ -1044,8 +1044,8 @@ namespace Generate
                         MinWayVal = Describe.Describe.Graph[TempPoint][indexOfSecondVert + 1]._NewMinWayVal;
                         action = "right";
                     }
-                // The scan goes from bottom-right to top-left and appends a neighbour whose total
-                // equals the chosen minimum.
+                // The scan goes from bottom-right to top-left and appends the first neighbour whose
+                // total equals the chosen minimum, one step a pass.
                 for (var _row2 = Describe.Describe.GraphHeight - 1; _row2 >= 0; _row2--)
                 {
                     for (var _col2 = Describe.Describe.GraphWidth - 1; _col2 >= 0; _col2--)
@@ -1063,6 +1063,8 @@ namespace Generate
                                 if (Describe.Describe.Second_way[h] == null || Describe.Describe.Second_way[h] == "")
                                     Describe.Describe.Second_way[h] = "";
                             Describe.Describe.Second_way[Describe.Describe.Second_way.Length - 1] = Describe.Describe.Graph[_row2][_col2]._Name;
+                            _row2 = -1;
+                            break;
                         }
 
                     }
