@@ -207,7 +207,20 @@ namespace GraphABC
 		public static Color ARGB(int a, int r, int g, int b) => Color.FromArgb(a, r, g, b);
 
 		public static void LockGraphics() => Monitor.Enter(Impl.DrawingControl);
-		public static void UnLockGraphics() => Monitor.Exit(Impl.DrawingControl);
+		/// <summary>Sends what was drawn on to the screen, also while a click is being handled.</summary>
+		public static void UnLockGraphics()
+		{
+			Impl.FormGraphics.Flush();
+			if (x11Display != null) XFlush((IntPtr)x11Display.GetValue(null));
+			Monitor.Exit(Impl.DrawingControl);
+		}
+
+		// Under X11 the window's drawing waits in the display's queue until the message loop next
+		// runs; a long click handler would show nothing until it ends.
+		static readonly System.Reflection.FieldInfo x11Display = typeof(Graphics).Assembly.GetType("System.Drawing.GDIPlus")?.GetField("Display", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+
+		[System.Runtime.InteropServices.DllImport("libX11")]
+		static extern int XFlush(IntPtr display);
 
 		/// <summary>Puts the buffer on the window, through RedrawProc when it is set.</summary>
 		internal static void Show()
