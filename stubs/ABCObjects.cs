@@ -20,7 +20,7 @@ namespace ABCObjects
 			height = h;
 		}
 
-		public Rectangle Bounds => new Rectangle(left, top, width, height);
+		protected Rectangle Bounds => new Rectangle(left, top, width, height);
 
 		/// <summary>Changes the object and repaints where it was and where it is now.</summary>
 		protected void Change(System.Action change)

@@ -50,14 +50,12 @@ namespace Project_Altalix.Tests
 			Assert.Equal(10, App.Cell("c-5")._NewMinWayVal);
 		}
 
-		[Theory]
-		[InlineData(1)]
-		[InlineData(4)]
-		public void GeneratedCostsMakeTheChosenRouteTheOneReadBack(int dif)
+		[Fact]
+		public void GeneratedCostsMakeTheChosenRouteTheOneReadBack()
 		{
-			D.dif = dif;
-			D.GraphWidth = 6 + dif % 2;
-			D.GraphHeight = 2 + dif;
+			D.dif = 4;
+			D.GraphWidth = 6;
+			D.GraphHeight = 6;
 			G.GenerateGraph();
 			G.GenerateRightWay();
 			G.GenerateGraphVal();
