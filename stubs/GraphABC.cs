@@ -148,7 +148,7 @@ namespace GraphABC
 		}
 
 		public void Rectangle(int x1, int y1, int x2, int y2) => Paint(g => GraphABC.Rectangle(g, x1, y1, x2, y2));
-		public void Line(int x1, int y1, int x2, int y2) => Paint(g => GraphABC.Line(g, x1, y1, x2, y2, Impl._Pen.Color));
+		public void Line(int x1, int y1, int x2, int y2) => Paint(g => GraphABC.Line(g, x1, y1, x2, y2, GraphABC.Pen().Color));
 		public void Line(int x1, int y1, int x2, int y2, Color c) => Paint(g => GraphABC.Line(g, x1, y1, x2, y2, c));
 		public void Circle(int x, int y, int r) => Paint(g => GraphABC.Circle(g, x, y, r));
 		public void TextOut(int x, int y, string s) => Paint(g => GraphABC.TextOut(g, x, y, s));
@@ -207,7 +207,8 @@ namespace GraphABC
 		public static Color ARGB(int a, int r, int g, int b) => Color.FromArgb(a, r, g, b);
 
 		public static void LockGraphics() => Monitor.Enter(Impl.DrawingControl);
-		/// <summary>Sends what was drawn on to the screen, also while a click is being handled.</summary>
+
+		/// <summary>Sends what was drawn on the window on to the screen, also while a click is being handled.</summary>
 		public static void UnLockGraphics()
 		{
 			Impl.FormGraphics.Flush();
@@ -240,34 +241,30 @@ namespace GraphABC
 		/// <summary>Draws into the buffer, then shows it.</summary>
 		internal static void Draw(Action<Graphics> action)
 		{
-			LockGraphics();
-			try { action(Impl.BitmapGraphics); }
-			finally { UnLockGraphics(); }
+			lock (Impl.DrawingControl) action(Impl.BitmapGraphics);
 			Show();
 		}
 
-		internal static void Line(Graphics g, int x1, int y1, int x2, int y2, Color c)
+		/// <summary>The line pen in colour c and the current pen's width.</summary>
+		static System.Drawing.Pen LinePen(Color c)
 		{
 			GraphABCHelper.GraphABCHelper._ColorLinePen.Color = c;
 			GraphABCHelper.GraphABCHelper._ColorLinePen.Width = Pen().Width;
-			g.DrawLine(GraphABCHelper.GraphABCHelper._ColorLinePen, x1, y1, x2, y2);
+			return GraphABCHelper.GraphABCHelper._ColorLinePen;
 		}
+
+		internal static void Line(Graphics g, int x1, int y1, int x2, int y2, Color c) => g.DrawLine(LinePen(c), x1, y1, x2, y2);
 
 		internal static void Rectangle(Graphics g, int x1, int y1, int x2, int y2)
 		{
 			using (var b = new SolidBrush(Brush().Color)) g.FillRectangle(b, x1, y1, x2 - x1, y2 - y1);
-			Line(g, x1, y1, x2 - 1, y1, Pen().Color);
-			Line(g, x2 - 1, y1, x2 - 1, y2 - 1, Pen().Color);
-			Line(g, x2 - 1, y2 - 1, x1, y2 - 1, Pen().Color);
-			Line(g, x1, y2 - 1, x1, y1, Pen().Color);
+			g.DrawRectangle(LinePen(Pen().Color), x1, y1, x2 - x1 - 1, y2 - y1 - 1);
 		}
 
 		internal static void Circle(Graphics g, int x, int y, int r)
 		{
 			using (var b = new SolidBrush(Brush().Color)) g.FillEllipse(b, x - r, y - r, 2 * r, 2 * r);
-			GraphABCHelper.GraphABCHelper._ColorLinePen.Color = Pen().Color;
-			GraphABCHelper.GraphABCHelper._ColorLinePen.Width = Pen().Width;
-			g.DrawEllipse(GraphABCHelper.GraphABCHelper._ColorLinePen, x - r, y - r, 2 * r, 2 * r);
+			g.DrawEllipse(LinePen(Pen().Color), x - r, y - r, 2 * r, 2 * r);
 		}
 
 		static System.Drawing.Font CurrentFont() => new System.Drawing.Font(Font().Name, Font().Size);
@@ -293,13 +290,9 @@ namespace GraphABC
 
 		public static int TextHeight(string s)
 		{
-			LockGraphics();
-			try
-			{
+			lock (Impl.DrawingControl)
 				using (System.Drawing.Font font = CurrentFont())
 					return (int)Math.Ceiling(Impl.BitmapGraphics.MeasureString(s, font, new PointF(0, 0), Impl.TextFormat).Height);
-			}
-			finally { UnLockGraphics(); }
 		}
 	}
 }

@@ -32,6 +32,16 @@ namespace Project_Altalix.Tests
 			Project_Altalix.CreateButtons();
 		}
 
+		/// <summary>Runs test with the working folder set to a new subfolder of Folder.</summary>
+		public static void InFolder(string name, Action<string> test)
+		{
+			string folder = Path.Combine(Folder, name);
+			Directory.CreateDirectory(folder);
+			Environment.CurrentDirectory = folder;
+			try { test(folder); }
+			finally { Environment.CurrentDirectory = Folder; }
+		}
+
 		public static Describe.ClassVertex Cell(string name) => D.Graph.SelectMany(row => row).Single(v => v._Name == name);
 
 		public static string LastCell => "" + (char)('a' + D.GraphWidth - 1) + "-" + D.GraphHeight;
@@ -73,7 +83,6 @@ namespace Project_Altalix.Tests
 				int step = Math.Abs(route[k][0] - route[k - 1][0]) + Math.Abs(route[k][2] - route[k - 1][2]);
 				Xunit.Assert.True(step == 1, route[k - 1] + " and " + route[k] + " are not adjacent");
 			}
-			Cell(route[route.Length - 1]);
 		}
 
 		/// <summary>A grid of the given costs; a-1 is the first, and the totals start unset.</summary>

@@ -74,17 +74,13 @@ namespace Project_Altalix.Tests
 		[Fact]
 		public void NextNameFileTakesTheLowestFreeNumber()
 		{
-			string folder = Path.Combine(App.Folder, "names");
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "Граф - 1.png"), "");
-			File.WriteAllText(Path.Combine(folder, "Граф - 3.png"), "");
-			Environment.CurrentDirectory = folder;
-			try
+			App.InFolder("names", folder =>
 			{
+				File.WriteAllText(Path.Combine(folder, "Граф - 1.png"), "");
+				File.WriteAllText(Path.Combine(folder, "Граф - 3.png"), "");
 				SaveGraph.SaveGraph.NextNameFile();
 				Assert.Equal(2, D.FileName);
-			}
-			finally { Environment.CurrentDirectory = App.Folder; }
+			});
 		}
 	}
 }

@@ -58,20 +58,17 @@ namespace Project_Altalix.Tests
 		[Fact]
 		public void RouteFromFileThatEndsElsewhereIsAnError()
 		{
-			string folder = Path.Combine(App.Folder, "wrong");
-			Directory.CreateDirectory(Path.Combine(folder, "Setting"));
-			File.WriteAllLines(Path.Combine(folder, "Setting", "Way.txt"), new[] { "routes", "1 -> a-1 b-1 c-1 c-2;" });
-			Environment.CurrentDirectory = folder;
-			try
+			App.InFolder("wrong", folder =>
 			{
+				Directory.CreateDirectory(Path.Combine(folder, "Setting"));
+				File.WriteAllLines(Path.Combine(folder, "Setting", "Way.txt"), new[] { "routes", "1 -> a-1 b-1 c-1 c-2;" });
 				D.dif = 1;
 				D.GraphWidth = 7;
 				D.GraphHeight = 3;
 				G.GenerateGraph();
 				G.WayFromFile();
 				Assert.True(D.WayError);
-			}
-			finally { Environment.CurrentDirectory = App.Folder; }
+			});
 		}
 
 		static Color Pixel(int x, int y)
