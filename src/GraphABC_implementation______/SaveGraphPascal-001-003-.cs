@@ -90,6 +90,7 @@ namespace GraphABC_implementation______
 			Monitor.Enter(DrawingControl);
 			System.Drawing.Drawing2D.SmoothingMode smoothingMode = FormGraphics.SmoothingMode;
 			System.Drawing.Drawing2D.Matrix transform = FormGraphics.Transform;
+			FormGraphics.Dispose();
 			FormGraphics = System.Drawing.Graphics.FromHwnd(DrawingControl.Handle);
 			FormGraphics.Transform = transform;
 			FormGraphics.SmoothingMode = smoothingMode;
