@@ -175,9 +175,8 @@ public static void HelpWindow() //тест файла с помощью
 	GraphABC.GraphABC.Window().Clear();
 	
 	GraphABC.GraphABC.SetWindowSize(1120, 800);
-	// The horizontal centring subtracts 500, which is half of the 1000 px main window, not half of
-	// the 1120 px width set here.
-	GraphABC.GraphABC.SetWindowLeft(((GraphABC.GraphABC.ScreenWidth()) / 2) - 500);GraphABC.GraphABC.SetWindowTop(10);
+	// The window is centred: half of the 1120 px width set here is subtracted.
+	GraphABC.GraphABC.SetWindowLeft(((GraphABC.GraphABC.ScreenWidth()) / 2) - 560);GraphABC.GraphABC.SetWindowTop(10);
 	pict.Draw(0, 0);//Размер окна
 }
 
