@@ -91,8 +91,9 @@ namespace Generate
                     }
                     catch (Exception)
                     {
-                        // On a dead end the last cell is dropped, which backs the walk up one
-                        // step.
+                        // On a dead end the first and the last cell are dropped and the last move
+                        // is made again below, so the walk no longer starts at a-1; the check at
+                        // the end turns it down and a new walk begins.
                         Describe.Describe.Current_Way = PABCSystemImpl.SystemSlice(Describe.Describe.Current_Way, 0, 1, Describe.Describe.Current_Way.Length - 1, 1);
                     }
                     if (action == "down")
