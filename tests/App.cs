@@ -42,6 +42,19 @@ namespace Project_Altalix.Tests
 			finally { Environment.CurrentDirectory = Folder; }
 		}
 
+		/// <summary>The non-empty lines of the answers file in Folder; none while it is missing.</summary>
+		public static string[] AnswerLines()
+		{
+			string answers = Path.Combine(Folder, "Правильные пути.txt");
+			return File.Exists(answers) ? File.ReadAllLines(answers).Where(l => l.Trim() != "").ToArray() : new string[0];
+		}
+
+		public static void AssertWindow(int width, int height)
+		{
+			Xunit.Assert.Equal(width, GraphABC.GraphABC.WindowWidth());
+			Xunit.Assert.Equal(height, GraphABC.GraphABC.WindowHeight());
+		}
+
 		public static Describe.ClassVertex Cell(string name) => D.Graph.SelectMany(row => row).Single(v => v._Name == name);
 
 		public static string LastCell => "" + (char)('a' + D.GraphWidth - 1) + "-" + D.GraphHeight;

@@ -10,24 +10,18 @@ namespace Project_Altalix.Tests
 {
 	public class GenerateTests
 	{
-		static string[] AnswerLines()
-		{
-			string answers = Path.Combine(App.Folder, "Правильные пути.txt");
-			return File.Exists(answers) ? File.ReadAllLines(answers).Where(l => l.Trim() != "").ToArray() : new string[0];
-		}
-
 		[Fact]
 		public void GenerateSavesEveryExerciseOfTheBatch()
 		{
 			App.Start();
 			B.IncreaseCountButton.OnClick();
 			int pictures = Directory.GetFiles(App.Folder, "Граф - *.png").Length;
-			int lines = AnswerLines().Length;
+			int lines = App.AnswerLines().Length;
 			B.GenerateButton.OnClick();
 
 			Assert.Equal(2, D.N_Window);
 			Assert.Equal(pictures + 2, Directory.GetFiles(App.Folder, "Граф - *.png").Length);
-			string[] added = AnswerLines().Skip(lines).ToArray();
+			string[] added = App.AnswerLines().Skip(lines).ToArray();
 			Assert.Equal(6, added.Length);
 			App.AssertRoute(D.Current_Way);
 			int cost = App.Cost(D.Current_Way);

@@ -6,17 +6,11 @@ namespace Project_Altalix.Tests
 {
 	public class HelpTests
 	{
-		static void AssertWindow(int width, int height)
-		{
-			Assert.Equal(width, GraphABC.GraphABC.WindowWidth());
-			Assert.Equal(height, GraphABC.GraphABC.WindowHeight());
-		}
-
 		static void HelpShowsOnlyBack()
 		{
 			B.HelpButton.OnClick();
 			Assert.Equal(3, D.N_Window);
-			AssertWindow(1120, 800);
+			App.AssertWindow(1120, 800);
 			foreach (var b in new[] { B.GenerateButton, B.IncreaseDifficultyButton, B.DecreaseDifficultyButton, B.IncreaseCountButton, B.DecreaseCountButton, B.ManyWaysButton, B.FileWayButton, B.HelpButton, B.ShowWayButton })
 				Assert.False(b.Visible, b.Text);
 			Assert.True(B.BackButton.Visible);
@@ -29,7 +23,7 @@ namespace Project_Altalix.Tests
 			HelpShowsOnlyBack();
 			B.BackButton.OnClick();
 			Assert.Equal(1, D.N_Window);
-			AssertWindow(480, 600);
+			App.AssertWindow(480, 600);
 			Assert.True(B.GenerateButton.Visible);
 			Assert.True(B.HelpButton.Visible);
 			Assert.False(B.BackButton.Visible);
@@ -46,7 +40,7 @@ namespace Project_Altalix.Tests
 			HelpShowsOnlyBack();
 			B.BackButton.OnClick();
 			Assert.Equal(2, D.N_Window);
-			AssertWindow(1000, 800);
+			App.AssertWindow(1000, 800);
 			Assert.True(B.ShowWayButton.Visible);
 			Assert.True(B.GenerateButton.Visible);
 			Assert.False(B.BackButton.Visible);

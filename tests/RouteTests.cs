@@ -25,7 +25,7 @@ namespace Project_Altalix.Tests
 			int least = App.LeastCost();
 			Assert.Equal(least, App.Cost(D.Current_Way));
 			Assert.Equal(least, App.Cost(D.Second_way));
-			string[] answers = File.ReadAllLines(Path.Combine(App.Folder, "Правильные пути.txt")).Where(l => l.Trim() != "").ToArray();
+			string[] answers = App.AnswerLines();
 			Assert.Equal("Граф - " + D.FileName + ".Второй Путь: " + string.Join("  ", D.Second_way), answers[answers.Length - 2].Trim());
 		}
 

@@ -15,8 +15,7 @@ namespace Project_Altalix.Tests
 				Assert.True(b.Visible, b.Text);
 			Assert.False(B.BackButton.Visible);
 			Assert.False(B.ShowWayButton.Visible);
-			Assert.Equal(480, GraphABC.GraphABC.WindowWidth());
-			Assert.Equal(600, GraphABC.GraphABC.WindowHeight());
+			App.AssertWindow(480, 600);
 		}
 
 		[Fact]
