@@ -4,7 +4,6 @@ using System.Drawing;
 
 namespace ABCButtons
 {
-	public delegate void ap();
 	public delegate void ButtonABCProc(ButtonABC button);
 
 	public partial class ABCButtons
@@ -18,7 +17,7 @@ namespace ABCButtons
 	{
 		string text;
 		Color color;
-		public ap OnClick;
+		public System.Action OnClick;
 		public ButtonABCProc OnClickExt;
 
 		/// <summary>Makes the button, adds it to the window's elements and draws it.</summary>

@@ -38,7 +38,7 @@ namespace GraphABCHelper_implementation______
 {
 	public static class GraphABCHelper_implementation______
 	{
-		public static void ge()
+		public static void InitializeModule()
 		{
 		}
 	}
@@ -46,8 +46,6 @@ namespace GraphABCHelper_implementation______
 
 namespace GraphABC
 {
-	public delegate void ah();
-
 	public class GraphABCPen
 	{
 		public Color Color = Color.Black;
@@ -162,7 +160,7 @@ namespace GraphABC
 	public static class GraphABC
 	{
 		/// <summary>Once set, the window is repainted through it instead of from the buffer alone.</summary>
-		public static ah RedrawProc;
+		public static Action RedrawProc;
 		public static MouseProc OnMouseDown;
 		public static MouseProc OnMouseUp;
 

@@ -111,7 +111,7 @@ namespace PABCSystem_implementation______
 {
 	public static class PABCSystem_implementation______
 	{
-		public static void fg()
+		public static void InitializeModule()
 		{
 		}
 
@@ -136,7 +136,7 @@ namespace PABCExtensions_implementation______
 {
 	public static class PABCExtensions_implementation______
 	{
-		public static void fn()
+		public static void InitializeModule()
 		{
 		}
 	}
@@ -146,7 +146,7 @@ namespace __RedirectIOMode_implementation______
 {
 	public static class __RedirectIOMode_implementation______
 	{
-		public static void fq()
+		public static void InitializeModule()
 		{
 		}
 	}

@@ -192,7 +192,7 @@ namespace ABCObjects_implementation______ {
             GraphABC.GraphABC.SetWindowTitle("ABC Objects");
             // From here on, every GraphABC redraw goes through RedrawObjects, which repaints the
             // whole window.
-            GraphABC.GraphABC.RedrawProc = new GraphABC.ah(ABCRedrawProc);
+            GraphABC.GraphABC.RedrawProc = new System.Action(ABCRedrawProc);
         }
         public static void ABCRedrawProc() {
             ABCObjects.ABCObjects.RedrawObjects();
@@ -691,16 +691,16 @@ namespace Project_Altalix {
             Button.Button.ButtonPosition1();
             // Handlers are attached last, after all state and layout are set, so no click can
             // reach a half-built screen.
-            Button.Button.GenerateButton.OnClick = new ABCButtons.ap(GenerateButtonClickHandler);
-            Button.Button.IncreaseDifficultyButton.OnClick = new ABCButtons.ap(IncreaseDifficultyClickHandler);
-            Button.Button.IncreaseCountButton.OnClick = new ABCButtons.ap(IncreaseCountClickHandler);
-            Button.Button.DecreaseDifficultyButton.OnClick = new ABCButtons.ap(DecreaseDifficultyClickHandler);
-            Button.Button.DecreaseCountButton.OnClick = new ABCButtons.ap(DecreaseCountClickHandler);
-            Button.Button.HelpButton.OnClick = new ABCButtons.ap(HelpClickHandler);
-            Button.Button.BackButton.OnClick = new ABCButtons.ap(BackClickHandler);
-            Button.Button.ShowWayButton.OnClick = new ABCButtons.ap(ShowWayClickHandler);
-            Button.Button.ManyWaysButton.OnClick = new ABCButtons.ap(ManyWaysClickHandler);
-            Button.Button.FileWayButton.OnClick = new ABCButtons.ap(FileWayClickHandler);
+            Button.Button.GenerateButton.OnClick = new System.Action(GenerateButtonClickHandler);
+            Button.Button.IncreaseDifficultyButton.OnClick = new System.Action(IncreaseDifficultyClickHandler);
+            Button.Button.IncreaseCountButton.OnClick = new System.Action(IncreaseCountClickHandler);
+            Button.Button.DecreaseDifficultyButton.OnClick = new System.Action(DecreaseDifficultyClickHandler);
+            Button.Button.DecreaseCountButton.OnClick = new System.Action(DecreaseCountClickHandler);
+            Button.Button.HelpButton.OnClick = new System.Action(HelpClickHandler);
+            Button.Button.BackButton.OnClick = new System.Action(BackClickHandler);
+            Button.Button.ShowWayButton.OnClick = new System.Action(ShowWayClickHandler);
+            Button.Button.ManyWaysButton.OnClick = new System.Action(ManyWaysClickHandler);
+            Button.Button.FileWayButton.OnClick = new System.Action(FileWayClickHandler);
         }
         public static void InitializeApplication() {
             // A second call does nothing. The guard also keeps the locale entries from being added
@@ -710,10 +710,10 @@ namespace Project_Altalix {
                 PABCSystem.PABCSystem.IsConsoleApplication = false;
                 PABCSystem.PABCSystem.__CONFIG__.Add("locale", ((object)("ru")));
                 PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", ((object)("ru-RU")));
-                PABCSystem_implementation______.PABCSystem_implementation______.fg();
-                PABCExtensions_implementation______.PABCExtensions_implementation______.fn();
-                __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.fq();
-                GraphABCHelper_implementation______.GraphABCHelper_implementation______.ge();
+                PABCSystem_implementation______.PABCSystem_implementation______.InitializeModule();
+                PABCExtensions_implementation______.PABCExtensions_implementation______.InitializeModule();
+                __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.InitializeModule();
+                GraphABCHelper_implementation______.GraphABCHelper_implementation______.InitializeModule();
                 // GraphABC is initialized before ABCObjects, which uses the window and its redraw
                 // hook, and ABCObjects before ABCButtons, which looks up elements in its lists.
                 GraphABC_implementation______.GraphABC_implementation______.InitializeModule();

@@ -9,7 +9,7 @@ namespace Draw
 	[System.Serializable()]
 	public class Draw
 	{
-		public static void gl()
+		public static void Placeholder()
 		{
 			
 		

@@ -11,7 +11,7 @@ namespace Generate
 
     public class Generate
     {
-        public static void fz()
+        public static void Placeholder()
         {
         }
 
