@@ -42,9 +42,6 @@ namespace PABCSystem
 			return s.IndexOf(sub, from - 1, StringComparison.Ordinal) + 1;
 		}
 
-		/// <summary>Appends q to s.</summary>
-		public static void ez(ref string s, string q) => s = s + q;
-
 		public static void Sleep(int ms) => System.Threading.Thread.Sleep(ms);
 
 		public static bool FileExists(string name) => File.Exists(LocalName(name));

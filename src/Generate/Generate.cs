@@ -556,7 +556,7 @@ namespace Generate
                                 if (!CurrentWayCheck(Describe.Describe.New_Way, Describe.Describe.Current_Way))
                                 {
                                     Describe.Describe.Graph[i][j]._Val = Describe.Describe.Graph[i][j]._Val + v3;
-                                    PABCSystem.ez(ref str, q);
+                                    str += q;
 
                                 }
                                 else flag = true;
