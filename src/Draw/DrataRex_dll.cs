@@ -249,7 +249,7 @@ namespace ABCButtons_implementation______ {
             if ((mb == 1)) __pressedButton = ((ABCButtons.ButtonABC)(ABCObjects.ABCObjects.UIElementUnderPoint(x, y)));
             // The pressed button is shifted by one pixel as a press effect. Only when no button is
             // under the point does the click go to the handler that was installed before.
-            if ((__pressedButton != null)) __pressedButton.MoveOn(1, 1); else if (((object)OldOnMouseDown != null)) OldOnMouseDown(x, y, mb);
+            if ((__pressedButton != null)) __pressedButton.MoveOn(1, 1); else if (OldOnMouseDown != null) OldOnMouseDown(x, y, mb);
         }
         public static void ButtonsMouseUp(int x, int y, int mb) {
             ABCButtons.ButtonABC button;
@@ -258,14 +258,14 @@ namespace ABCButtons_implementation______ {
             if ((__pressedButton != null)) {
                 // Undoes the one-pixel shift from the press, and the pressed button is cleared
                 // before any click handler runs.
-                __pressedButton.MoveOn((-1), (-1));
+                __pressedButton.MoveOn(-1, -1);
                 __pressedButton = null;
                 // The click goes to the button under the release point, which need not be the one
                 // that was pressed. OnClick and OnClickExt may both fire.
                 button = ((ABCButtons.ButtonABC)(ABCObjects.ABCObjects.UIElementUnderPoint(x, y)));
-                if ((button != null) && ((object)(button.OnClick) != null)) button.OnClick();
-                if ((button != null) && ((object)(button.OnClickExt) != null)) button.OnClickExt(button);
-                if ((button == null) && ((object)(OldOnMouseUp) != null)) OldOnMouseUp(x, y, mb);
+                if ((button != null) && (button.OnClick != null)) button.OnClick();
+                if ((button != null) && (button.OnClickExt != null)) button.OnClickExt(button);
+                if ((button == null) && (OldOnMouseUp != null)) OldOnMouseUp(x, y, mb);
             }
         }
         static ABCButtons_implementation______() {
@@ -705,11 +705,11 @@ namespace Project_Altalix {
         public static void InitializeApplication() {
             // A second call does nothing. The guard also keeps the locale entries from being added
             // twice.
-            if ((!Project_Altalix.IsInitialized)) {
-                Project_Altalix.IsInitialized = true;
+            if ((!IsInitialized)) {
+                IsInitialized = true;
                 PABCSystem.PABCSystem.IsConsoleApplication = false;
-                PABCSystem.PABCSystem.__CONFIG__.Add("locale", ((object)("ru")));
-                PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", ((object)("ru-RU")));
+                PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+                PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
                 PABCSystem_implementation______.PABCSystem_implementation______.InitializeModule();
                 PABCExtensions_implementation______.PABCExtensions_implementation______.InitializeModule();
                 __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.InitializeModule();

@@ -30,7 +30,7 @@ namespace Generate
                 for (j = 0; j <= Describe.Describe.GraphWidth - 1; j++)
                 {
                     Describe.Describe.Graph[i][j] = new Describe.ClassVertex();
-                    Describe.Describe.Graph[i][j]._Name = PABCSystem.Chr((ushort)(j + 97)) + "-" + (i + 1);
+                    Describe.Describe.Graph[i][j]._Name = PABCSystem.Chr(j + 97) + "-" + (i + 1);
                     if ((i == 0) & (j == 0))
                     {
                         // a-1 weighs 0 and starts at total 0, which anchors ValWayCheck.
@@ -79,7 +79,7 @@ namespace Generate
                 Describe.Describe.Current_Way[0] = "a-1";
                 Describe.Describe.GoLeft = 0;
                 Describe.Describe.GoUp = 0;
-                while (!(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 1] == (PABCSystem.Chr((ushort)(97 + Describe.Describe.GraphWidth - 1)) + "-" + Describe.Describe.GraphHeight)))
+                while (!(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 1] == (PABCSystem.Chr(97 + Describe.Describe.GraphWidth - 1) + "-" + Describe.Describe.GraphHeight)))
                 {
                     value = 0;
                     // When PossibleAction is empty this picks from 0 candidates, so the indexing
@@ -122,7 +122,7 @@ namespace Generate
                         for (k = 0; k <= Describe.Describe.Current_Way.Length - 1; k++)
                             if (Describe.Describe.Current_Way[k] == null || Describe.Describe.Current_Way[k] == "")
                                 Describe.Describe.Current_Way[k] = "";
-                        Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 1] = PABCSystem.Chr((ushort)(PABCSystem.Ord(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][0]) - 1)) + "-" + PABCSystem.IntToStr(PABCSystem.StrToInt(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][2].ToString()));
+                        Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 1] = PABCSystem.Chr(PABCSystem.Ord(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][0]) - 1) + "-" + PABCSystem.IntToStr(PABCSystem.StrToInt(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][2].ToString()));
                     }
                     else if (action == "right")
                     {
@@ -130,7 +130,7 @@ namespace Generate
                         for (k = 0; k <= Describe.Describe.Current_Way.Length - 1; k++)
                             if (Describe.Describe.Current_Way[k] == null || Describe.Describe.Current_Way[k] == "")
                                 Describe.Describe.Current_Way[k] = "";
-                        Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 1] = PABCSystem.Chr((ushort)(PABCSystem.Ord(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][0]) + 1)) + "-" + PABCSystem.IntToStr(PABCSystem.StrToInt(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][2].ToString()));
+                        Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 1] = PABCSystem.Chr(PABCSystem.Ord(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][0]) + 1) + "-" + PABCSystem.IntToStr(PABCSystem.StrToInt(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 2][2].ToString()));
                     }
                     else { }
                 }
@@ -524,7 +524,7 @@ namespace Generate
                     for (j = 0; j <= Describe.Describe.GraphWidth - 1; j++)
                     {
                         w = false;
-                        q = PABCSystem.Chr((ushort)(97 + j)) + "-" + PABCSystem.IntToStr(i + 1);
+                        q = PABCSystem.Chr(97 + j) + "-" + PABCSystem.IntToStr(i + 1);
                         // Pos does a substring search. This relies on names being unique text such
                         // as "c-4".
                         if (PABCSystem.Pos(q, str, 1) != 0)
@@ -819,9 +819,9 @@ namespace Generate
                             Is_We_on_CurWay = true;
                             // These lookups check whether each neighbour of the cell is anywhere
                             // on Current_Way, not only the adjacent route steps.
-                            if (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, PABCSystem.Chr((ushort)(PABCSystem.Ord(Describe.Describe.Current_Way[index][0]) - 1)) + "-" + Describe.Describe.Current_Way[index][2]) != -1)
+                            if (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, PABCSystem.Chr(PABCSystem.Ord(Describe.Describe.Current_Way[index][0]) - 1) + "-" + Describe.Describe.Current_Way[index][2]) != -1)
                                 _leftOnCurWay = true;
-                            if (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, PABCSystem.Chr((ushort)(PABCSystem.Ord(Describe.Describe.Current_Way[index][0]) + 1)) + "-" + Describe.Describe.Current_Way[index][2]) != -1)
+                            if (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, PABCSystem.Chr(PABCSystem.Ord(Describe.Describe.Current_Way[index][0]) + 1) + "-" + Describe.Describe.Current_Way[index][2]) != -1)
                                 _rightOnCurWay = true;
                             if (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, PABCSystem.Chr(PABCSystem.Ord(Describe.Describe.Current_Way[index][0])) + "-" + PABCSystem.IntToStr(PABCSystem.StrToInt(Describe.Describe.Current_Way[index][2].ToString()) - 1)) != -1)
                                 _topOnCurWay = true;
@@ -1016,7 +1016,7 @@ namespace Generate
             indexOfSecondVert -= 1;
             TempPoint -= 1;
             //Ищем кородинаты, близкие к равным текущему пути 
-            while (!(PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, PABCSystem.Chr((ushort)(indexOfSecondVert + 97)) + "-" + PABCSystem.IntToStr(TempPoint + 1)) != -1))
+            while (!(PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, PABCSystem.Chr(indexOfSecondVert + 97) + "-" + PABCSystem.IntToStr(TempPoint + 1)) != -1))
             {
                 int MinWayVal;
                 MinWayVal = 1000000;

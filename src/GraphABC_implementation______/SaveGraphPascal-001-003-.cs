@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using PABCSystem;
 using GraphABCHelper;
-using GraphABC_implementation______;
 
 namespace GraphABC_implementation______
 {
@@ -76,7 +75,7 @@ namespace GraphABC_implementation______
 		
 		public static void ChangeFormClientSize(int w, int h)
 		{
-			GraphABC.GraphABC.MainForm().ClientSize = new System.Drawing.Size((int)w, (int)h);
+			GraphABC.GraphABC.MainForm().ClientSize = new System.Drawing.Size(w, h);
 			ResizeHelper();
 		}
 		
@@ -99,8 +98,8 @@ namespace GraphABC_implementation______
 		
 		public static void ChangeFormPos(int l, int t)
 		{
-			GraphABC.GraphABC.MainForm().Left = (int)l;
-			GraphABC.GraphABC.MainForm().Top = (int)t;
+			GraphABC.GraphABC.MainForm().Left = l;
+			GraphABC.GraphABC.MainForm().Top = t;
 		}
 		
 		public static Point op_Implicit(Tuple<int,int> Self)
@@ -127,7 +126,7 @@ namespace GraphABC_implementation______
 		public static void InitForm0()
 		{
 			InitForm();
-			GraphABC_implementation______.StartIsComplete = true;
+			StartIsComplete = true;
 			System.Windows.Forms.Application.Run(GraphABC.GraphABC.MainForm());
 		}
 		
@@ -140,9 +139,9 @@ namespace GraphABC_implementation______
 			_MainForm.Text = "GraphABC.NET";
 			_MainForm.ClientSize = new System.Drawing.Size(640, 480);
 			_MainForm.BackColor = System.Drawing.Color.White;
-			_MainForm.Controls.Add(GraphABC_implementation______.DrawingControl);
+			_MainForm.Controls.Add(DrawingControl);
 			_MainForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			_MainForm.FormClosing += new System.Windows.Forms.FormClosingEventHandler(GraphABC_implementation______.DrawingControl.OnClosing);
+			_MainForm.FormClosing += new System.Windows.Forms.FormClosingEventHandler(DrawingControl.OnClosing);
 			IOPanel = new System.Windows.Forms.Panel();
 			IOPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			InputTextBox = new System.Windows.Forms.TextBox();
@@ -151,13 +150,13 @@ namespace GraphABC_implementation______
 			EnterButton = new System.Windows.Forms.Button();
 			EnterButton.Text = "Ввести";
 			EnterButton.Dock = System.Windows.Forms.DockStyle.Right;
-			EnterButton.Click += new System.EventHandler(GraphABC_implementation______.EnterButtonClick);
+			EnterButton.Click += new System.EventHandler(EnterButtonClick);
 			IOPanel.Visible = false;
-			GraphABC_implementation______.IOPanel.Size = new System.Drawing.Size(640, InputTextBox.Height);
+			IOPanel.Size = new System.Drawing.Size(640, InputTextBox.Height);
 			IOPanel.Controls.Add(InputTextBox);
 			IOPanel.Controls.Add(EnterButton);
 			_MainForm.KeyPreview = true;
-			_MainForm.KeyDown += new System.Windows.Forms.KeyEventHandler(GraphABC_implementation______.ReadlnTextBoxKeyDown);
+			_MainForm.KeyDown += new System.Windows.Forms.KeyEventHandler(ReadlnTextBoxKeyDown);
 			_MainForm.Controls.Add(IOPanel);
 			FormGraphics = System.Drawing.Graphics.FromHwnd(DrawingControl.Handle);
 			InitBMP();
@@ -170,7 +169,7 @@ namespace GraphABC_implementation______
 		/// </summary>
 		public static void EnterButtonClick(object Sender, System.EventArgs e)
 		{
-			if (IOPanel.@Visible == false) return;
+			if (IOPanel.Visible == false) return;
 			readbuffer = InputTextBox.Text + System.Environment.NewLine;
 			IOPanel.Invoke(new InvokeHideIOPanel(SetIOPanelInVisible));
 			MainThread.Resume();
@@ -189,8 +188,8 @@ namespace GraphABC_implementation______
 		/// </summary>
 		public static void ReadlnTextBoxKeyDown(object Sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (IOPanel.@Visible == false) return;
-			if (e.KeyCode == System.Windows.Forms.Keys.@Return)
+			if (IOPanel.Visible == false) return;
+			if (e.KeyCode == System.Windows.Forms.Keys.Return)
 			{
 				readbuffer = InputTextBox.Text + System.Environment.NewLine;
 				IOPanel.Invoke(new InvokeHideIOPanelFromKey(SetIOPanelInVisible));
@@ -406,7 +405,7 @@ namespace SaveGraph
 					// Column headers are letters: 96 + j gives 'a' for column 1. Row numbers,
 					// column letters and the corner "0" are redrawn on every pass, which leaves
 					// the result unchanged.
-					pic.TextOut((j + Describe.Describe.GraphWidth / 2) * 70 - 9, (2 - Describe.Describe.GraphHeight / 6) * 70 - 13, PABCSystem.PABCSystem.Chr(Convert.ToUInt16(96 + j)).ToString());
+					pic.TextOut((j + Describe.Describe.GraphWidth / 2) * 70 - 9, (2 - Describe.Describe.GraphHeight / 6) * 70 - 13, PABCSystem.PABCSystem.Chr(96 + j).ToString());
 					pic.TextOut(Describe.Describe.GraphWidth / 2 * 70 - 9, (2 - Describe.Describe.GraphHeight / 6) * 70 - 13, @"0");
 					GraphABC.GraphABC.Brush().Color = GraphABC.GraphABC.ARGB(0, 0, 0, 0);
 					GraphABC.GraphABC.Font().Color = System.Drawing.Color.Black;
