@@ -151,9 +151,6 @@ public static void WriteWay() //вывод пути заново
 
 public static void Textout2()
 {
-	//Чистка
-	string s = "";
-
 	//Вывод
 	GraphABC.GraphABC.Font().Size = 15;
 	GraphABC.GraphABC.Font().Color = Color.Black;
@@ -189,8 +186,6 @@ public static void HelpWindow() //тест файла с помощью
 public static void DrawWay() //Построение пути из выбранрых маршрутов (Темным)
 {
 	//Рекомендованный
-	bool correct_pos = true;
-
 	for (int i = 1; i <= Describe.Describe.GraphHeight; i++)
 		for (int j = 1; j <= Describe.Describe.GraphWidth; j++)
 		{
@@ -203,14 +198,14 @@ public static void DrawWay() //Построение пути из выбранр
 					{
 						// The q-1 and q+1 checks make direction irrelevant: an edge counts whether
 						// the route enters or leaves this cell through it.
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
 					}
 
 				}
 				// Requiring i != GraphHeight skips upward edges into the last row here. Those
 				// edges are still covered from the row above by the "below" check.
-				if(i != Describe.Describe.GraphHeight && correct_pos == true && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && BUGS == true)
 				{GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i - 1 + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 - 25 + 5, System.Drawing.Color.Green); //Сверху
 
 				GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 - 1, (i - 1 + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 - 1, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 - 25 + 5, System.Drawing.Color.Green); //Сверху
@@ -229,13 +224,13 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Second_way[q])
 					{
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
 					}
 
 				}
 				// Inside the i < GraphHeight branch this condition is always true.
-				if(i != Describe.Describe.GraphHeight && correct_pos == true && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && BUGS == true)
 				{
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + 1 + (2 - (Describe.Describe.GraphHeight / 6) ) ) * 70 - 25 + 5, System.Drawing.Color.Green); //Снизу
 
@@ -253,14 +248,14 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Second_way[q])
 					{
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
 					}
 
 				}
 				// Inside the j > 1 branch j is always within GraphWidth, so this condition always
 				// holds.
-				if(j <= Describe.Describe.GraphWidth && correct_pos == true && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && BUGS == true)
 				{
 					
 					GraphABC.GraphABC.Line((j - 1 + (Describe.Describe.GraphWidth / 2)) * 70 + 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, (j + (Describe.Describe.GraphWidth / 2)) * 70 - 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, System.Drawing.Color.Green); //Слева
@@ -283,12 +278,12 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Second_way[q])
 					{
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
 					}
 
 				}
-				if(j <= Describe.Describe.GraphWidth && correct_pos == true && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && BUGS == true)
 				{
 					
 					// Four lines at y+4 to y+7 form a 4 px band that fully covers the 2 px black
@@ -312,14 +307,14 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
 					}
 					
 				}
 				// The same last-row skip applies as for Second_way; the edge is still drawn from
 				// the row above.
-				if(i != Describe.Describe.GraphHeight && correct_pos == true && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && BUGS == true)
 				{
 						
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i - 1 + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 - 25 + 5, System.Drawing.Color.Red); //Сверху
@@ -337,13 +332,13 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
 					}
 					
 				}
 
-				if(i != Describe.Describe.GraphHeight && correct_pos == true && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && BUGS == true)
 				{
 						
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + 1 + (2 - (Describe.Describe.GraphHeight / 6) ) ) * 70 - 25 + 5, System.Drawing.Color.Red); //Снизу
@@ -362,13 +357,13 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
 					}
 					
 				}
 
-				if(j <= Describe.Describe.GraphWidth && correct_pos == true && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && BUGS == true)
 				{
 					
 					GraphABC.GraphABC.Line((j - 1 + (Describe.Describe.GraphWidth / 2)) * 70 + 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, (j + (Describe.Describe.GraphWidth / 2)) * 70 - 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, System.Drawing.Color.Red); //Слева
@@ -387,13 +382,13 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && correct_pos == true && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && correct_pos == true && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
 					}
 					
 				}
 
-				if(j <= Describe.Describe.GraphWidth && correct_pos == true && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && BUGS == true)
 				{
 					
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 4, (j + 1 + (Describe.Describe.GraphWidth / 2)) * 70 - 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 4, System.Drawing.Color.Red); //Справа

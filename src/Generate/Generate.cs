@@ -58,7 +58,6 @@ namespace Generate
         /// </summary>
         public static void GenerateRightWay()
         {
-            bool first_step = true;
             bool ExitPath;
             int i, j, k;
             int runLength, maxRun;
@@ -81,7 +80,6 @@ namespace Generate
                 Describe.Describe.GoUp = 0;
                 while (!(Describe.Describe.Current_Way[Describe.Describe.Current_Way.Length - 1] == (PABCSystem.Chr(97 + Describe.Describe.GraphWidth - 1) + "-" + Describe.Describe.GraphHeight)))
                 {
-                    value = 0;
                     // When PossibleAction is empty this picks from 0 candidates, so the indexing
                     // below throws.
                     value = PABCSystem.Random(PABCSystem.Length(PossibleAction(Describe.Describe.GraphWidth, Describe.Describe.GraphHeight, Describe.Describe.Current_Way)));
@@ -167,7 +165,7 @@ namespace Generate
                 {
                     if (((PABCSystem.StrToInt(Describe.Describe.Current_Way[i][2].ToString()) - PABCSystem.StrToInt(Describe.Describe.Current_Way[i - 1][2].ToString()) == -1) ||
                          (PABCSystem.Ord(Describe.Describe.Current_Way[i][0]) - PABCSystem.Ord(Describe.Describe.Current_Way[i - 1][0]) == -1)) &&
-                        (maxRun <= Describe.Describe.GraphWidth / 2 + 1) && first_step && (Describe.Describe.Current_Way[0] == "a-1"))
+                        (maxRun <= Describe.Describe.GraphWidth / 2 + 1) && (Describe.Describe.Current_Way[0] == "a-1"))
                     {
                         ExitPath = true;
                         break;
@@ -511,7 +509,6 @@ namespace Generate
             // Second pass: every off-route cell above 2 is lowered by 1 at a time. Each lowering
             // is kept only if Current_Way still wins. Once a cell fails, its name is found in str
             // and the cell is skipped in later sweeps.
-            reg = 0;
             bool flag = true;
             str = "";
             // flag stays true while any sweep kept a lowering, so the pass ends on the first sweep
@@ -533,7 +530,6 @@ namespace Generate
                         }
                         else
                         {
-                            reg += 1;
                             v3 = 1;
                             for (var q1 = 0; q1 <= Describe.Describe.Current_Way.Length - 1; q1++)
                             {
@@ -566,8 +562,6 @@ namespace Generate
                         }
                     }
                 }
-
-                reg += 0;
             }
             // The end cell is randomized again for the same reason as before; this does not change
             // which route is cheapest.
@@ -752,7 +746,7 @@ namespace Generate
         public static bool CurrentWayCheck(string[] NewPath, string[] CurrentPath)
         {
             int i;
-            bool X = true;
+            bool Same = true;
 
             // Reverses the caller's array in place, so after this call Describe.New_Way is stored
             // in start-to-end order. A second call on the same array would flip it back, so each
@@ -763,11 +757,9 @@ namespace Generate
                 for (i = 0; i <= NewPath.Length - 1; i++)
                 {
                     if (NewPath[i] != CurrentPath[i])
-                        X = false;
+                        Same = false;
                 }
-                if (X == true)
-                    return true;
-                else return false;
+                return Same;
             }
             else return false;
         }
@@ -779,7 +771,6 @@ namespace Generate
         /// </summary>
         public static void FindVertex()
         {
-            bool H = true;
             bool Is_We_on_CurWay;
             bool _bottomOnCurWay;
             bool _topOnCurWay;
@@ -891,7 +882,7 @@ namespace Generate
                                     Describe.Describe.SecondWayVertex[h] = "";
                             Describe.Describe.SecondWayVertex[Describe.Describe.SecondWayVertex.Length - 1] = Describe.Describe.Graph[i][j + 1]._Name;
                         }
-                        else if ((!_topOnCurWay) && (H) && (_rightOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) < index))
+                        else if ((!_topOnCurWay) && (_rightOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) < index))
                         {
                             Array.Resize(ref Describe.Describe.SecondWayVertex, Describe.Describe.SecondWayVertex.Length + 1);
                             for (var h = 0; h <= Describe.Describe.SecondWayVertex.Length - 1; h++)
@@ -910,7 +901,7 @@ namespace Generate
                                     Describe.Describe.SecondWayVertex[h] = "";
                             Describe.Describe.SecondWayVertex[Describe.Describe.SecondWayVertex.Length - 1] = Describe.Describe.Graph[i][j - 1]._Name;
                         }
-                        else if ((!_rightOnCurWay) && (H) && (_leftOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) < index))
+                        else if ((!_rightOnCurWay) && (_leftOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) < index))
                         {
                             Array.Resize(ref Describe.Describe.SecondWayVertex, Describe.Describe.SecondWayVertex.Length + 1);
                             for (var h = 0; h <= Describe.Describe.SecondWayVertex.Length - 1; h++)
@@ -929,7 +920,7 @@ namespace Generate
                                     Describe.Describe.SecondWayVertex[h] = "";
                             Describe.Describe.SecondWayVertex[Describe.Describe.SecondWayVertex.Length - 1] = Describe.Describe.Graph[i + 1][j]._Name;
                         }
-                        else if ((!_rightOnCurWay) && (H) && (_bottomOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) < index))
+                        else if ((!_rightOnCurWay) && (_bottomOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) < index))
                         {
                             Array.Resize(ref Describe.Describe.SecondWayVertex, Describe.Describe.SecondWayVertex.Length + 1);
                             for (var h = 0; h <= Describe.Describe.SecondWayVertex.Length - 1; h++)
@@ -948,7 +939,7 @@ namespace Generate
                                     Describe.Describe.SecondWayVertex[h] = "";
                             Describe.Describe.SecondWayVertex[Describe.Describe.SecondWayVertex.Length - 1] = Describe.Describe.Graph[i][j - 1]._Name;
                         }
-                        else if ((!_bottomOnCurWay) && (H) && (_leftOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) < index))
+                        else if ((!_bottomOnCurWay) && (_leftOnCurWay) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) < index))
                         {
                             Array.Resize(ref Describe.Describe.SecondWayVertex, Describe.Describe.SecondWayVertex.Length + 1);
                             for (var h = 0; h <= Describe.Describe.SecondWayVertex.Length - 1; h++)
@@ -972,7 +963,6 @@ namespace Generate
             int TempPoint;
             int prevX, prevY;
             string TempVa = "";
-            string action = "";
             string closeVertex = "";
 
             // Requires at least one SecondWayVertex entry; with none, Random(0) has nothing to
@@ -1020,30 +1010,25 @@ namespace Generate
             {
                 int MinWayVal;
                 MinWayVal = 1000000;
-                action = "";
                 if (TempPoint > 0)
                     if ((Describe.Describe.Graph[TempPoint - 1][indexOfSecondVert]._NewMinWayVal < MinWayVal) && ((TempPoint - 1 != prevY) || (indexOfSecondVert != prevX)))
                     {
                         MinWayVal = Describe.Describe.Graph[TempPoint - 1][indexOfSecondVert]._NewMinWayVal;
-                        action = "up";
                     }
                 if (indexOfSecondVert > 0)
                     if ((Describe.Describe.Graph[TempPoint][indexOfSecondVert - 1]._NewMinWayVal < MinWayVal) && ((TempPoint != prevY) || ((indexOfSecondVert - 1) != prevX)))
                     {
                         MinWayVal = Describe.Describe.Graph[TempPoint][indexOfSecondVert - 1]._NewMinWayVal;
-                        action = "left";
                     }
                 if (TempPoint < Describe.Describe.GraphHeight - 1)
                     if ((Describe.Describe.Graph[TempPoint + 1][indexOfSecondVert]._NewMinWayVal < MinWayVal) && ((TempPoint + 1 != prevY) || (indexOfSecondVert != prevX)))
                     {
                         MinWayVal = Describe.Describe.Graph[TempPoint + 1][indexOfSecondVert]._NewMinWayVal;
-                        action = "down";
                     }
                 if (indexOfSecondVert < Describe.Describe.GraphWidth - 1)
                     if ((Describe.Describe.Graph[TempPoint][indexOfSecondVert + 1]._NewMinWayVal < MinWayVal) && ((TempPoint != prevY) || (indexOfSecondVert + 1 != prevX)))
                     {
                         MinWayVal = Describe.Describe.Graph[TempPoint][indexOfSecondVert + 1]._NewMinWayVal;
-                        action = "right";
                     }
                 // The scan goes from bottom-right to top-left and appends the first neighbour whose
                 // total equals the chosen minimum, one step a pass.
@@ -1073,14 +1058,12 @@ namespace Generate
 
             }
 
-            int T = 0;
-
             // Adds the Current_Way cells before the rejoin point, back down to index 0, so the
             // final reverse starts at a-1.
             TempPoint = PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Second_way[Describe.Describe.Second_way.Length - 1]) - 1;
-            if (TempPoint >= T)
+            if (TempPoint >= 0)
             {
-                for (var _col2 = TempPoint; _col2 >= T; _col2--)
+                for (var _col2 = TempPoint; _col2 >= 0; _col2--)
                 {
                     Array.Resize(ref Describe.Describe.Second_way, Describe.Describe.Second_way.Length + 1);
                     for (var h = 0; h <= Describe.Describe.Second_way.Length - 1; h++)
@@ -1100,7 +1083,6 @@ namespace Generate
         /// </summary>
         public static void CorrectGraphVal()
         {
-            bool CanDo = true;
             bool WeAreOnCurWay;
             bool WeAreOnSecWay;
             bool topOnWay;
@@ -1114,7 +1096,6 @@ namespace Generate
             int leftVal;
             int index;
             int i, j;
-            int randomVal;
 
             for (i = 0; i <= Describe.Describe.GraphHeight - 1; i++)
                 for (j = 0; j <= Describe.Describe.GraphWidth - 1; j++)
@@ -1275,36 +1256,34 @@ namespace Generate
                         rightVal = Describe.Describe.Graph[i][j + 1]._NewMinWayVal;
                     //Теперь мы можем проверить данную вершину на соответствие значениям итерированной матрицы
                     //Главное, что мы можем, в случае необъодимости включить в вычисление данную вершину, вычислив исходя из полученного значении из матрицы
-                    randomVal = Describe.Describe.Graph[0][2]._Val;
                     // Only neighbours on neither route are raised; both routes keep their weights.
-                    if ((j > 0) && (CanDo) && (topOnWay) && (!leftOnWay) && (leftVal <= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j - 1]._Name) == -1))
+                    if ((j > 0) && (topOnWay) && (!leftOnWay) && (leftVal <= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j - 1]._Name) == -1))
                         Describe.Describe.Graph[i][j - 1]._Val = Describe.Describe.Graph[i][j - 1]._Val + (topVal - leftVal + 1);
                     //Далее эти же условия, только с нужными нам исключениями, чтобы гарантировать разницу в вычислениях первого и второго пути
-                    if ((i > 0) && (CanDo) && (leftOnWay) && (!topOnWay) && (leftVal >= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i - 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i - 1][j]._Name) == -1))
+                    if ((i > 0) && (leftOnWay) && (!topOnWay) && (leftVal >= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i - 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i - 1][j]._Name) == -1))
                         Describe.Describe.Graph[i - 1][j]._Val = Describe.Describe.Graph[i - 1][j]._Val + (leftVal - topVal + 1);
-                    if ((i < Describe.Describe.GraphHeight - 1) && (CanDo) && (topOnWay) && (!bottomOnWay) && (bottomVal <= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i + 1][j]._Name) == -1))
+                    if ((i < Describe.Describe.GraphHeight - 1) && (topOnWay) && (!bottomOnWay) && (bottomVal <= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i + 1][j]._Name) == -1))
                         Describe.Describe.Graph[i + 1][j]._Val = Describe.Describe.Graph[i + 1][j]._Val + (topVal - bottomVal + 1);
-                    if ((i > 0) && (CanDo) && (bottomOnWay) && (!topOnWay) && (bottomVal >= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i - 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i - 1][j]._Name) == -1))
+                    if ((i > 0) && (bottomOnWay) && (!topOnWay) && (bottomVal >= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i - 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i - 1][j]._Name) == -1))
                         Describe.Describe.Graph[i - 1][j]._Val = Describe.Describe.Graph[i - 1][j]._Val + (bottomVal - topVal + 1);
-                    if ((j < Describe.Describe.GraphWidth - 1) && (CanDo) && (topOnWay) && (!rightOnWay) && (rightVal <= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j + 1]._Name) == -1))
+                    if ((j < Describe.Describe.GraphWidth - 1) && (topOnWay) && (!rightOnWay) && (rightVal <= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j + 1]._Name) == -1))
                         Describe.Describe.Graph[i][j + 1]._Val = Describe.Describe.Graph[i][j + 1]._Val + (topVal - rightVal + 1);
-                    if ((i > 0) && (!topOnWay) && (CanDo) && (rightOnWay) && (rightVal >= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i - 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i - 1][j]._Name) == -1))
+                    if ((i > 0) && (!topOnWay) && (rightOnWay) && (rightVal >= topVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i - 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i - 1][j]._Name) == -1))
                         Describe.Describe.Graph[i - 1][j]._Val = Describe.Describe.Graph[i - 1][j]._Val + (rightVal - topVal + 1);
-                    if ((j > 0) && (CanDo) && (rightOnWay) && (!leftOnWay) && (leftVal <= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j - 1]._Name) == -1))
+                    if ((j > 0) && (rightOnWay) && (!leftOnWay) && (leftVal <= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j - 1]._Name) == -1))
                         Describe.Describe.Graph[i][j - 1]._Val = Describe.Describe.Graph[i][j - 1]._Val + (rightVal - leftVal + 1);
-                    if ((j < Describe.Describe.GraphWidth - 1) && (!rightOnWay) && (CanDo) && (leftOnWay) && (leftVal >= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j + 1]._Name) == -1))
+                    if ((j < Describe.Describe.GraphWidth - 1) && (!rightOnWay) && (leftOnWay) && (leftVal >= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j + 1]._Name) == -1))
                         Describe.Describe.Graph[i][j + 1]._Val = Describe.Describe.Graph[i][j + 1]._Val + (leftVal - rightVal + 1);
-                    if ((i < Describe.Describe.GraphHeight - 1) && (CanDo) && (rightOnWay) && (!bottomOnWay) && (bottomVal <= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i + 1][j]._Name) == -1))
+                    if ((i < Describe.Describe.GraphHeight - 1) && (rightOnWay) && (!bottomOnWay) && (bottomVal <= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i + 1][j]._Name) == -1))
                         Describe.Describe.Graph[i + 1][j]._Val = Describe.Describe.Graph[i + 1][j]._Val + (rightVal - bottomVal + 1);
-                    if ((j < Describe.Describe.GraphWidth - 1) && (!rightOnWay) && (CanDo) && (bottomOnWay) && (bottomVal >= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j + 1]._Name) == -1))
+                    if ((j < Describe.Describe.GraphWidth - 1) && (!rightOnWay) && (bottomOnWay) && (bottomVal >= rightVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j + 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j + 1]._Name) == -1))
                         Describe.Describe.Graph[i][j + 1]._Val = Describe.Describe.Graph[i][j + 1]._Val + (bottomVal - rightVal + 1);
 
-                    if ((j > 0) && (CanDo) && (bottomOnWay) && (!leftOnWay) && (leftVal <= bottomVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j - 1]._Name) == -1))
+                    if ((j > 0) && (bottomOnWay) && (!leftOnWay) && (leftVal <= bottomVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i][j - 1]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i][j - 1]._Name) == -1))
                         Describe.Describe.Graph[i][j - 1]._Val = Describe.Describe.Graph[i][j - 1]._Val + (bottomVal - leftVal + 1);
-                    if ((i < Describe.Describe.GraphHeight - 1) && (!bottomOnWay) && (CanDo) && (leftOnWay) && (leftVal >= bottomVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i + 1][j]._Name) == -1))
+                    if ((i < Describe.Describe.GraphHeight - 1) && (!bottomOnWay) && (leftOnWay) && (leftVal >= bottomVal) && (PABCSystemImpl.IndexOf(Describe.Describe.Current_Way, Describe.Describe.Graph[i + 1][j]._Name) == -1) && (PABCSystemImpl.IndexOf(Describe.Describe.Second_way, Describe.Describe.Graph[i + 1][j]._Name) == -1))
                         Describe.Describe.Graph[i + 1][j]._Val = Describe.Describe.Graph[i + 1][j]._Val + (leftVal - bottomVal + 1);
 
-                    randomVal = Describe.Describe.Graph[0][2]._Val;
                     // Totals are refreshed after the raises so the values read next match the new
                     // weights.
                     ValWayCheck();//Валим алгоритм для задания минимальных значений клеток
@@ -1318,7 +1297,6 @@ namespace Generate
 
                     if (j < Describe.Describe.GraphWidth - 1)
                         rightVal = Describe.Describe.Graph[i][j + 1]._NewMinWayVal;
-                    randomVal = 0;
                 }
         }
     }

@@ -280,10 +280,6 @@ namespace SaveGraph
 		public static void NextNameFile()
 		{
 			int n;
-			int k;
-			Text f = default(Text);
-			PABCSystem.PABCSystem.TextFileInit(ref f);
-			k = 1;
 			n = 1;
 			while (true)
 			{
@@ -294,7 +290,6 @@ namespace SaveGraph
 				n++;
 			}
 			Describe.Describe.FileName = n;
-			return ;
 		}
 		
 		public static void DrawGraphFile()
@@ -425,7 +420,6 @@ namespace SaveGraph
 				}
 				i++;
 			}
-			return ;
 		}
 		
 		public static void WayFile()
