@@ -59,22 +59,12 @@ namespace ABCObjects {
         /// </summary>
         public static UIElementABC UIElementUnderPoint(int x, int y) {
             UIElementABC result = null;
-            int index = (ABCObjects_implementation______.ABCObjects_implementation______.UiElementList.Count - 1);
-            int lowerBound = 0;
             UIElementABC element;
-            if ((index >= lowerBound)) {
-                for (; ; ) {
-                    element = ((UIElementABC)(ABCObjects_implementation______.ABCObjects_implementation______.UiElementList[index]));
-                    if (element.PtInside(x, y)) {
-                        result = element;
-                        break;
-                    }
-                    if ((index <= lowerBound)) {
-                        break;
-                    }
-                    else {
-                        index = (index - 1);
-                    }
+            for (int index = ABCObjects_implementation______.ABCObjects_implementation______.UiElementList.Count - 1; index >= 0; index--) {
+                element = ((UIElementABC)(ABCObjects_implementation______.ABCObjects_implementation______.UiElementList[index]));
+                if (element.PtInside(x, y)) {
+                    result = element;
+                    break;
                 }
             }
             return result;
@@ -109,8 +99,6 @@ namespace ABCObjects_implementation______ {
         /// whole call, so no other drawing can interleave with it.
         /// </summary>
         public static void drawRect(System.Drawing.Rectangle r) {
-            bool drawEnabled = true;
-            int index;
             GraphABC.GraphABC.LockGraphics();
             // Negative X or Y is moved to 0 and a zero or negative size becomes 1, so the source
             // and target rectangles below are never empty. X and Y are moved without changing the
@@ -133,50 +121,23 @@ namespace ABCObjects_implementation______ {
             System.Drawing.Bitmap bufferView = GraphABCHelper.GraphABCHelper.GetView(buffer, sourceRect);
             graphics.DrawImageUnscaled(bufferView, 0, 0);
             bufferView.Dispose();
-            bufferView = null;
-            index = 0;
-            // With an empty list lastObject is -1 and the loop is skipped. The same holds for the
-            // UI element loop.
-            int lastObject = (ObjectList.Count - 1);
-            int firstObject = 0;
-            if ((lastObject >= firstObject)) {
-                for (; ; ) {
-                    obj = ((ABCObjects.ObjectABC)(ObjectList[index]));
-                    if (obj.Visible && drawEnabled && obj.IntersectRect(r))
-                        obj.Draw((obj.Left - r.Left), (obj.Top - r.Top), graphics);
-                    if ((index >= lastObject)) {
-                        break;
-                    }
-                    else {
-                        index = (index + 1);
-                    }
-                }
+            for (int index = 0; index < ObjectList.Count; index++) {
+                obj = ((ABCObjects.ObjectABC)(ObjectList[index]));
+                if (obj.Visible && obj.IntersectRect(r))
+                    obj.Draw((obj.Left - r.Left), (obj.Top - r.Top), graphics);
             }
             // UI elements are drawn after ordinary objects so they always appear above them. The
             // later an element is in the list, the higher it is drawn, which matches the reverse
             // search in UIElementUnderPoint.
             ABCObjects.ObjectABC element;
-            index = 0;
-            int lastElement = (UiElementList.Count - 1);
-            int firstElement = 0;
-            if ((lastElement >= firstElement)) {
-                for (; ; ) {
-                    element = ((ABCObjects.ObjectABC)(UiElementList[index]));
-                    if (element.Visible && drawEnabled && element.IntersectRect(r))
-                        element.Draw((element.Left - r.Left), (element.Top - r.Top), graphics);
-                    if ((index >= lastElement)) {
-                        break;
-                    }
-                    else {
-                        index = (index + 1);
-                    }
-                }
+            for (int index = 0; index < UiElementList.Count; index++) {
+                element = ((ABCObjects.ObjectABC)(UiElementList[index]));
+                if (element.Visible && element.IntersectRect(r))
+                    element.Draw((element.Left - r.Left), (element.Top - r.Top), graphics);
             }
             GraphABC.GraphABC.GraphWindowGraphics().DrawImage(view, r.Left, r.Top);
             view.Dispose();
-            view = null;
             graphics.Dispose();
-            graphics = null;
             GraphABC.GraphABC.UnLockGraphics();
         }
         public static void InitializeObjectsModule() {
@@ -359,76 +320,67 @@ namespace Button {
                 PABCSystem.PABCSystem.Readln(Describe.Describe.f1, ref Describe.Describe.s);
                 PABCSystem.PABCSystem.Close(Describe.Describe.f1);
                 count = Describe.Describe.generation;
-                iteration = 1;
-                if ((iteration <= count)) {
-                    for (; ; ) {
-                        // Cleared so that the while loop below is entered at least once for every
-                        // exercise.
-                        Describe.Describe.SecondVertex = false;
-                        BackButton.Visible = false;
-                        if ((Describe.Describe.N_Window != 2)) Describe.Describe.Prev_N_Window = Describe.Describe.N_Window;
-                        Describe.Describe.N_Window = 2;
-                        Draw.Draw.MainWindow();
-                        // The body normally runs once, because its first statement sets
-                        // SecondVertex back to true. Only FindVertex can clear it, and then the
-                        // continue starts over with a new graph, new values and new routes until a
-                        // second vertex is found. With ManyWays off the flag stays true, so there
-                        // is a single pass.
-                        while ((Describe.Describe.SecondVertex != true)) {
-                            Describe.Describe.SecondVertex = true;
-                            Generate.Generate.GenerateGraph();
-                            GraphABC.GraphABC.Font().Size = 12;
-                            if ((Describe.Describe.FileWay == false)) Generate.Generate.GenerateRightWay(); else Generate.Generate.WayFromFile();
-                            if ((Describe.Describe.WayError == true)) {
-                                GraphABC.GraphABC.Font().Size = 18;
-                                GraphABC.GraphABC.TextOut(10, 300, "Заданный вами путь некорректен, исправьте его в файле и попробуйте еще раз");
-                                GraphABC.GraphABC.TextOut(10, 350, "Или отключите копирование пути из файла нажав \"Путь из файла\" ");
-                                GraphABC.GraphABC.TextOut(10, 400, "Через 15 секунд сгенерируется новый путь");
-                                // Sleep blocks this handler for 15 seconds while the message is
-                                // shown. After that a generated route replaces the route from the
-                                // file.
-                                PABCSystem.PABCSystem.Sleep(15000);
-                                Draw.Draw.MainWindow();
-                                Generate.Generate.GenerateRightWay();
-                            }
-                            Generate.Generate.GenerateGraphVal();
-                            if ((Describe.Describe.ManyWays == false)) {
-                                // With one route, Second_way is emptied so a second route from an
-                                // earlier exercise is not drawn or saved again.
-                                System.Array.Resize(ref Describe.Describe.Second_way, 0);
-                            }
-                            else {
-                                Generate.Generate.FindVertex();
-                                if ((Describe.Describe.SecondVertex != true)) {
-                                    continue;
-                                }
-                                Generate.Generate.GenerateSecondWay();
-                            }
+                for (iteration = 1; iteration <= count; iteration++) {
+                    // Cleared so that the while loop below is entered at least once for every
+                    // exercise.
+                    Describe.Describe.SecondVertex = false;
+                    BackButton.Visible = false;
+                    if ((Describe.Describe.N_Window != 2)) Describe.Describe.Prev_N_Window = Describe.Describe.N_Window;
+                    Describe.Describe.N_Window = 2;
+                    Draw.Draw.MainWindow();
+                    // The body normally runs once, because its first statement sets
+                    // SecondVertex back to true. Only FindVertex can clear it, and then the
+                    // continue starts over with a new graph, new values and new routes until a
+                    // second vertex is found. With ManyWays off the flag stays true, so there
+                    // is a single pass.
+                    while ((Describe.Describe.SecondVertex != true)) {
+                        Describe.Describe.SecondVertex = true;
+                        Generate.Generate.GenerateGraph();
+                        GraphABC.GraphABC.Font().Size = 12;
+                        if ((Describe.Describe.FileWay == false)) Generate.Generate.GenerateRightWay(); else Generate.Generate.WayFromFile();
+                        if ((Describe.Describe.WayError == true)) {
+                            GraphABC.GraphABC.Font().Size = 18;
+                            GraphABC.GraphABC.TextOut(10, 300, "Заданный вами путь некорректен, исправьте его в файле и попробуйте еще раз");
+                            GraphABC.GraphABC.TextOut(10, 350, "Или отключите копирование пути из файла нажав \"Путь из файла\" ");
+                            GraphABC.GraphABC.TextOut(10, 400, "Через 15 секунд сгенерируется новый путь");
+                            // Sleep blocks this handler for 15 seconds while the message is
+                            // shown. After that a generated route replaces the route from the
+                            // file.
+                            PABCSystem.PABCSystem.Sleep(15000);
+                            Draw.Draw.MainWindow();
+                            Generate.Generate.GenerateRightWay();
                         }
-                        // ValWayCheck runs both before and after CorrectGraphVal, so the routes
-                        // are checked against the corrected values as well.
-                        Generate.Generate.ValWayCheck();
-                        Generate.Generate.CorrectGraphVal();
-                        Generate.Generate.ValWayCheck();
-                        PABCSystem.PABCSystem.Sleep(1000);
-                        Draw.Draw.DrawGraph();
-                        Draw.Draw.WriteWay();
-                        Draw.Draw.Textout2();
-                        ButtonPosition2();
-                        HelpButton.Visible = true;
-                        // Every exercise in the batch gets a new file name before its picture and
-                        // route are saved, so a batch of generation exercises writes generation
-                        // pairs of files.
-                        SaveGraph.SaveGraph.NextNameFile();
-                        SaveGraph.SaveGraph.DrawGraphFile();
-                        SaveGraph.SaveGraph.WayFile();
-                        if ((iteration >= count)) {
-                            break;
+                        Generate.Generate.GenerateGraphVal();
+                        if ((Describe.Describe.ManyWays == false)) {
+                            // With one route, Second_way is emptied so a second route from an
+                            // earlier exercise is not drawn or saved again.
+                            System.Array.Resize(ref Describe.Describe.Second_way, 0);
                         }
                         else {
-                            iteration = (iteration + 1);
+                            Generate.Generate.FindVertex();
+                            if ((Describe.Describe.SecondVertex != true)) {
+                                continue;
+                            }
+                            Generate.Generate.GenerateSecondWay();
                         }
                     }
+                    // ValWayCheck runs both before and after CorrectGraphVal, so the routes
+                    // are checked against the corrected values as well.
+                    Generate.Generate.ValWayCheck();
+                    Generate.Generate.CorrectGraphVal();
+                    Generate.Generate.ValWayCheck();
+                    PABCSystem.PABCSystem.Sleep(1000);
+                    Draw.Draw.DrawGraph();
+                    Draw.Draw.WriteWay();
+                    Draw.Draw.Textout2();
+                    ButtonPosition2();
+                    HelpButton.Visible = true;
+                    // Every exercise in the batch gets a new file name before its picture and
+                    // route are saved, so a batch of generation exercises writes generation
+                    // pairs of files.
+                    SaveGraph.SaveGraph.NextNameFile();
+                    SaveGraph.SaveGraph.DrawGraphFile();
+                    SaveGraph.SaveGraph.WayFile();
                 }
             }
         }
@@ -544,7 +496,7 @@ namespace Button {
         public static void b5_OnClick() {
             // Back acts only on the help screen. It does not set N_Window itself; ButtonPosition1
             // and ButtonPosition2 do.
-            if ((((Describe.Describe.N_Window != 1) && (Describe.Describe.N_Window != 2)) ? 1 : 0) != 0) {
+            if ((Describe.Describe.N_Window != 1) && (Describe.Describe.N_Window != 2)) {
                 if ((Describe.Describe.Prev_N_Window == 1)) {
                     GraphABC.GraphABC.Window().Clear();
                     Draw.Draw.FirstWindow();

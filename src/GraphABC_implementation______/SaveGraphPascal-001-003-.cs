@@ -317,40 +317,22 @@ namespace SaveGraph
 			GraphABC.GraphABC.Brush().Color = System.Drawing.Color.White;
 			pic.Rectangle(0, 50, 1000, 625);
 			int horizontalLines = 9;
-			i = 1;
-			if (i <= horizontalLines) while (true)
+			for (i = 1; i <= horizontalLines; i++)
 			{
 				pic.Line(0, i * 70 + 5, 1000, i * 70 + 5, GraphABC.GraphABC.ARGB(60, 60, 60, 60));
-				if (i >= horizontalLines)
-				{
-					break;
-				}
-				i++;
 			}
 			int verticalLines = 14;
-			i = 1;
-			if (i <= verticalLines) while (true)
+			for (i = 1; i <= verticalLines; i++)
 			{
 				pic.Line(i * 70, 55, i * 70, 635, GraphABC.GraphABC.ARGB(60, 60, 60, 60));
-				if (i >= verticalLines)
-				{
-					break;
-				}
-				i++;
 			}
 			GraphABC.GraphABC.Font().Size = 12;
 			GraphABC.GraphABC.Font().Color = GraphABC.GraphABC.RGB(130, 130, 130);
 			pic.TextOut(5, 85, "Сложность графа: " + PABCSystem.PABCSystem.IntToStr(Describe.Describe.dif));
 			GraphABC.GraphABC.Pen().Color = System.Drawing.Color.Black;
-			int rowCount = Describe.Describe.GraphHeight;
-			i = 1;
-			if (i <= rowCount)
-			while (true)
+			for (i = 1; i <= Describe.Describe.GraphHeight; i++)
 			{
-				int columnCount = Describe.Describe.GraphWidth;
-				j = 1;
-				if (j <= columnCount)
-				while (true)
+				for (j = 1; j <= Describe.Describe.GraphWidth; j++)
 				{
 					// Only the start node (1,1) and the last node (GraphHeight, GraphWidth) get
 					// the grey fill.
@@ -408,17 +390,7 @@ namespace SaveGraph
 					// The file is rewritten after every node, so only the save after the last node
 					// holds the whole grid.
 					pic.Save("Граф - " + PABCSystem.PABCSystem.IntToStr(Describe.Describe.FileName)+@".png");
-					if (j >= columnCount)
-					{
-						break;
-					}
-					j++;
 				}
-				if (i >= rowCount)
-				{
-					break;
-				}
-				i++;
 			}
 		}
 		
@@ -429,35 +401,19 @@ namespace SaveGraph
 			PABCSystem.PABCSystem.Append(Describe.Describe.f);
 			PABCSystem.PABCSystem.Write(Describe.Describe.f, "Граф - " + PABCSystem.PABCSystem.IntToStr(Describe.Describe.FileName)+@".Первый Путь: ");
 			int i;
-			int lastFirstIndex = PABCSystem.PABCSystem.Length(Describe.Describe.Current_Way) - 1;
-			i = 0;
 			// An empty Current_Way writes nothing after the label. An empty Second_way writes
 			// "нет" instead.
-			if (i <= lastFirstIndex)
-			while (true)
+			for (i = 0; i <= PABCSystem.PABCSystem.Length(Describe.Describe.Current_Way) - 1; i++)
 			{
 				PABCSystem.PABCSystem.Write(Describe.Describe.f, Describe.Describe.Current_Way[i] + "  ");
-				if (i >= lastFirstIndex)
-				{
-					break;
-				}
-				i++;
 			}
 			PABCSystem.PABCSystem.Writeln(Describe.Describe.f, "");
 			PABCSystem.PABCSystem.Write(Describe.Describe.f, "Граф - " + PABCSystem.PABCSystem.IntToStr(Describe.Describe.FileName)+@".Второй Путь: ");
 			if (PABCSystem.PABCSystem.Length(Describe.Describe.Second_way) > 0)
 			{
-				int lastSecondIndex = PABCSystem.PABCSystem.Length(Describe.Describe.Second_way) - 1;
-				i = 0;
-				if (i <= lastSecondIndex)
-				while (true)
+				for (i = 0; i <= PABCSystem.PABCSystem.Length(Describe.Describe.Second_way) - 1; i++)
 				{
 					PABCSystem.PABCSystem.Write(Describe.Describe.f, Describe.Describe.Second_way[i] + "  ");
-					if (i >= lastSecondIndex)
-					{
-						break;
-					}
-					i++;
 				}
 			}
 			else
