@@ -272,36 +272,36 @@ namespace Button {
             GenerateButton.Text = "Сгенерировать";
             GenerateButton.Height = 100;
             GenerateButton.Width = 458;
-            GenerateButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(10, 10));
+            GenerateButton.Position = new System.Drawing.Point(10, 10);
             IncreaseDifficultyButton.Height = 100;
             IncreaseDifficultyButton.Width = 224;
-            IncreaseDifficultyButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(10, 115));
+            IncreaseDifficultyButton.Position = new System.Drawing.Point(10, 115);
             IncreaseCountButton.Height = 100;
             IncreaseCountButton.Width = 224;
-            IncreaseCountButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(10, 220));
+            IncreaseCountButton.Position = new System.Drawing.Point(10, 220);
             DecreaseDifficultyButton.Height = 100;
             DecreaseDifficultyButton.Width = 224;
-            DecreaseDifficultyButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(245, 115));
+            DecreaseDifficultyButton.Position = new System.Drawing.Point(245, 115);
             DecreaseCountButton.Height = 100;
             DecreaseCountButton.Width = 224;
-            DecreaseCountButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(245, 220));
+            DecreaseCountButton.Position = new System.Drawing.Point(245, 220);
             HelpButton.Height = 100;
             HelpButton.Width = 458;
-            HelpButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(10, 470));
+            HelpButton.Position = new System.Drawing.Point(10, 470);
             BackButton.Height = 50;
             BackButton.Width = 249;
-            BackButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(0, 0));
+            BackButton.Position = new System.Drawing.Point(0, 0);
             BackButton.Visible = false;
             ShowWayButton.Height = 100;
             ShowWayButton.Width = 100;
-            ShowWayButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(0, 0));
+            ShowWayButton.Position = new System.Drawing.Point(0, 0);
             BackButton.Visible = false;
             ManyWaysButton.Height = 50;
             ManyWaysButton.Width = 235;
-            ManyWaysButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(243, 400));
+            ManyWaysButton.Position = new System.Drawing.Point(243, 400);
             FileWayButton.Height = 50;
             FileWayButton.Width = 235;
-            FileWayButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(2, 400));
+            FileWayButton.Position = new System.Drawing.Point(2, 400);
         }
         public static void b1_OnClick() {
             int iteration;
@@ -403,35 +403,35 @@ namespace Button {
             GenerateButton.Text = "Сгенерировать еще";
             GenerateButton.Height = 50;
             GenerateButton.Width = 194;
-            GenerateButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(3, 0));
+            GenerateButton.Position = new System.Drawing.Point(3, 0);
             IncreaseDifficultyButton.Height = 50;
             IncreaseDifficultyButton.Width = 194;
-            IncreaseDifficultyButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(204, 0));
+            IncreaseDifficultyButton.Position = new System.Drawing.Point(204, 0);
             IncreaseCountButton.Height = 50;
             IncreaseCountButton.Width = 194;
-            IncreaseCountButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(602, 0));
+            IncreaseCountButton.Position = new System.Drawing.Point(602, 0);
             DecreaseDifficultyButton.Height = 50;
             DecreaseDifficultyButton.Width = 194;
-            DecreaseDifficultyButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(403, 0));
+            DecreaseDifficultyButton.Position = new System.Drawing.Point(403, 0);
             DecreaseCountButton.Height = 50;
             DecreaseCountButton.Width = 194;
-            DecreaseCountButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(801, 0));
+            DecreaseCountButton.Position = new System.Drawing.Point(801, 0);
             HelpButton.Height = 50;
             HelpButton.Width = 249;
-            HelpButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(508, 660));
+            HelpButton.Position = new System.Drawing.Point(508, 660);
             BackButton.Height = 50;
             BackButton.Width = 249;
-            BackButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(742, 660));
+            BackButton.Position = new System.Drawing.Point(742, 660);
             ShowWayButton.Height = 50;
             ShowWayButton.Width = 239;
             // BackButton.Width is set just above, so the X position is 513 + 249 = 762.
-            ShowWayButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create((513 + BackButton.Width), 660));
+            ShowWayButton.Position = new System.Drawing.Point((513 + BackButton.Width), 660);
             ManyWaysButton.Height = 50;
             ManyWaysButton.Width = 244;
-            ManyWaysButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(750, 90));
+            ManyWaysButton.Position = new System.Drawing.Point(750, 90);
             FileWayButton.Height = 50;
             FileWayButton.Width = 244;
-            FileWayButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create(750, 145));
+            FileWayButton.Position = new System.Drawing.Point(750, 145);
         }
 
         public static void b2_1_OnClick() {
@@ -491,7 +491,7 @@ namespace Button {
             BackButton.Width = 249;
             // Pins Back to the bottom-right corner with a 3-pixel margin. In a 1000×700 window it
             // lands at (748, 652).
-            BackButton.Position = GraphABC_implementation______.GraphABC_implementation______.op_Implicit(System.Tuple.Create((GraphABC.GraphABC.Window().Width - 3 - BackButton.Width), (GraphABC.GraphABC.Window().Height - 3 - BackButton.Height)));
+            BackButton.Position = new System.Drawing.Point((GraphABC.GraphABC.Window().Width - 3 - BackButton.Width), (GraphABC.GraphABC.Window().Height - 3 - BackButton.Height));
         }
         public static void b5_OnClick() {
             // Back acts only on the help screen. It does not set N_Window itself; ButtonPosition1
