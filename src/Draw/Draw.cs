@@ -189,7 +189,7 @@ public static void DrawWay() //Построение пути из выбранр
 	for (int i = 1; i <= Describe.Describe.GraphHeight; i++)
 		for (int j = 1; j <= Describe.Describe.GraphWidth; j++)
 		{
-			bool BUGS = false;
+			bool EdgeOnWay = false;
 			if(i > 1)
 			{
 				for (int q = 0; q <= Describe.Describe.Second_way.Length - 1; q++) //Общий
@@ -198,14 +198,14 @@ public static void DrawWay() //Построение пути из выбранр
 					{
 						// The q-1 and q+1 checks make direction irrelevant: an edge counts whether
 						// the route enters or leaves this cell through it.
-						if(q > 0 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {EdgeOnWay = true;break;}
 					}
 
 				}
 				// Requiring i != GraphHeight skips upward edges into the last row here. Those
 				// edges are still covered from the row above by the "below" check.
-				if(i != Describe.Describe.GraphHeight && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && EdgeOnWay == true)
 				{GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i - 1 + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 - 25 + 5, System.Drawing.Color.Green); //Сверху
 
 				GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 - 1, (i - 1 + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 - 1, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 - 25 + 5, System.Drawing.Color.Green); //Сверху
@@ -217,20 +217,20 @@ public static void DrawWay() //Построение пути из выбранр
 
 			}
 			
-			BUGS = false;
+			EdgeOnWay = false;
 			if(i < Describe.Describe.GraphHeight)
 			{
 				for (int q = 0; q <= Describe.Describe.Second_way.Length - 1; q++) //Общий
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Second_way[q])
 					{
-						if(q > 0 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Second_way[q + 1]) {EdgeOnWay = true;break;}
 					}
 
 				}
 				// Inside the i < GraphHeight branch this condition is always true.
-				if(i != Describe.Describe.GraphHeight && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && EdgeOnWay == true)
 				{
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + 1 + (2 - (Describe.Describe.GraphHeight / 6) ) ) * 70 - 25 + 5, System.Drawing.Color.Green); //Снизу
 
@@ -241,21 +241,21 @@ public static void DrawWay() //Построение пути из выбранр
 				
 			}
 
-			BUGS = false;
+			EdgeOnWay = false;
 			if(j > 1)
 			{
 				for (int q = 0; q <= Describe.Describe.Second_way.Length - 1; q++) //Общий
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Second_way[q])
 					{
-						if(q > 0 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Second_way[q + 1]) {EdgeOnWay = true;break;}
 					}
 
 				}
 				// Inside the j > 1 branch j is always within GraphWidth, so this condition always
 				// holds.
-				if(j <= Describe.Describe.GraphWidth && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && EdgeOnWay == true)
 				{
 					
 					GraphABC.GraphABC.Line((j - 1 + (Describe.Describe.GraphWidth / 2)) * 70 + 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, (j + (Describe.Describe.GraphWidth / 2)) * 70 - 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, System.Drawing.Color.Green); //Слева
@@ -268,7 +268,7 @@ public static void DrawWay() //Построение пути из выбранр
 
 			}
 			
-			BUGS = false;
+			EdgeOnWay = false;
 			// The bound here is GraphHeight, not GraphWidth, so rightward neighbours are checked
 			// only while j < GraphHeight. That check stops Graph[i - 1][j] from being read past
 			// the row end only when GraphHeight <= GraphWidth.
@@ -278,12 +278,12 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Second_way[q])
 					{
-						if(q > 0 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Second_way.Length - 1 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Second_way[q + 1]) {EdgeOnWay = true;break;}
 					}
 
 				}
-				if(j <= Describe.Describe.GraphWidth && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && EdgeOnWay == true)
 				{
 					
 					// Four lines at y+4 to y+7 form a 4 px band that fully covers the 2 px black
@@ -300,21 +300,21 @@ public static void DrawWay() //Построение пути из выбранр
 
 
 			//Лучший
-			BUGS = false;
+			EdgeOnWay = false;
 			if(i > 1)
 			{
 				for (int q = 0; q <= Describe.Describe.Current_Way.Length - 1; q ++) //Общий
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 2][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {EdgeOnWay = true;break;}
 					}
 					
 				}
 				// The same last-row skip applies as for Second_way; the edge is still drawn from
 				// the row above.
-				if(i != Describe.Describe.GraphHeight && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && EdgeOnWay == true)
 				{
 						
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i - 1 + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 - 25 + 5, System.Drawing.Color.Red); //Сверху
@@ -325,20 +325,20 @@ public static void DrawWay() //Построение пути из выбранр
 				
 			}
 			
-			BUGS = false;
+			EdgeOnWay = false;
 			if(i < Describe.Describe.GraphHeight)
 			{
 				for (int q = 0; q <= Describe.Describe.Current_Way.Length - 1; q ++) //Общий
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i][j - 1]._Name == Describe.Describe.Current_Way[q + 1]) {EdgeOnWay = true;break;}
 					}
 					
 				}
 
-				if(i != Describe.Describe.GraphHeight && BUGS == true)
+				if(i != Describe.Describe.GraphHeight && EdgeOnWay == true)
 				{
 						
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + (2 - (Describe.Describe.GraphHeight / 6)) ) * 70 + 25 + 5, (j + (Describe.Describe.GraphWidth / 2)) * 70 + 2, (i + 1 + (2 - (Describe.Describe.GraphHeight / 6) ) ) * 70 - 25 + 5, System.Drawing.Color.Red); //Снизу
@@ -350,20 +350,20 @@ public static void DrawWay() //Построение пути из выбранр
 				
 			}
 
-			BUGS = false;
+			EdgeOnWay = false;
 			if(j > 1)
 			{
 				for (int q = 0; q <= Describe.Describe.Current_Way.Length - 1; q ++) //Общий
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 1][j - 2]._Name == Describe.Describe.Current_Way[q + 1]) {EdgeOnWay = true;break;}
 					}
 					
 				}
 
-				if(j <= Describe.Describe.GraphWidth && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && EdgeOnWay == true)
 				{
 					
 					GraphABC.GraphABC.Line((j - 1 + (Describe.Describe.GraphWidth / 2)) * 70 + 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, (j + (Describe.Describe.GraphWidth / 2)) * 70 - 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 7, System.Drawing.Color.Red); //Слева
@@ -374,7 +374,7 @@ public static void DrawWay() //Построение пути из выбранр
 				
 			}
 			
-			BUGS = false;
+			EdgeOnWay = false;
 			// The same GraphHeight bound is used for the right neighbour as in the green pass.
 			if(j < Describe.Describe.GraphHeight)
 			{
@@ -382,13 +382,13 @@ public static void DrawWay() //Построение пути из выбранр
 				{
 					if(Describe.Describe.Graph[i - 1][j - 1]._Name == Describe.Describe.Current_Way[q])
 					{
-						if(q > 0 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q - 1]) {BUGS = true;break;}
-						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q + 1]) {BUGS = true;break;}
+						if(q > 0 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q - 1]) {EdgeOnWay = true;break;}
+						if(q < Describe.Describe.Current_Way.Length - 1 && Describe.Describe.Graph[i - 1][j]._Name == Describe.Describe.Current_Way[q + 1]) {EdgeOnWay = true;break;}
 					}
 					
 				}
 
-				if(j <= Describe.Describe.GraphWidth && BUGS == true)
+				if(j <= Describe.Describe.GraphWidth && EdgeOnWay == true)
 				{
 					
 					GraphABC.GraphABC.Line((j + (Describe.Describe.GraphWidth / 2)) * 70 + 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 4, (j + 1 + (Describe.Describe.GraphWidth / 2)) * 70 - 25, (i + (2 - (Describe.Describe.GraphHeight / 6))) * 70 + 4, System.Drawing.Color.Red); //Справа

@@ -189,25 +189,25 @@ namespace Generate
             currentX = PABCSystem.Ord(Current[0]) - 96;
             currentY = PABCSystem.StrToInt(Current[2].ToString());
             int i;
-            bool HunGoDown;
-            bool HunGoUp;
+            bool WentRight;
+            bool WentUp;
             Array.Resize(ref Result, 0);
             for (i = 0; i <= Result.Length - 1; i++)
                 if (Result[i] == null || Result[i] == "")
                     Result[i] = "";
 
 
-            HunGoUp = false;
-            HunGoDown = false;
-            // HunGoUp is set if the path has ever stepped to a smaller row number. HunGoDown is
+            WentUp = false;
+            WentRight = false;
+            // WentUp is set if the path has ever stepped to a smaller row number. WentRight is
             // set if it has ever stepped to the next column letter.
             if (Path.Length > 1)
                 for (i = 1; i <= Path.Length - 1; i++)
                 {
                     if (PABCSystem.StrToInt(Path[i][2].ToString()) - PABCSystem.StrToInt(Path[i - 1][2].ToString()) == -1)
-                        HunGoUp = true;
+                        WentUp = true;
                     if (PABCSystem.Ord(Path[i][0]) - PABCSystem.Ord(Path[i - 1][0]) == 1)
-                        HunGoDown = true;
+                        WentRight = true;
                 }
 
 
@@ -225,27 +225,27 @@ namespace Generate
             {
                 if (currentY > 1)
                 {
-                    bool IsMore;
-                    IsMore = false;
+                    bool TouchesPath;
+                    TouchesPath = false;
 
-                    // IsMore is set when any earlier path cell (all but the current one) lies at
-                    // Manhattan distance 0 or 1 from the target cell. This keeps the route from
+                    // TouchesPath is set when any earlier path cell (all but the current one) lies
+                    // at Manhattan distance 0 or 1 from the target cell. This keeps the route from
                     // touching or crossing itself.
                     if (Path.Length > 1)
                         for (i = 0; i <= Path.Length - 2; i++)
                         {
                             if (Math.Abs(PABCSystem.Ord(Path[i][0]) - currentX - 96) +
                                 Math.Abs(PABCSystem.StrToInt(Path[i][2].ToString()) - (currentY - 1)) <= 1)
-                                IsMore = true;
+                                TouchesPath = true;
                         }
 
                     // "up" is offered only in columns 3..GWidth-2, which keeps the route off the
                     // two outer columns on each side.
-                    if (!IsMore && (currentX > 2) && (currentX < GWidth - 1))
+                    if (!TouchesPath && (currentX > 2) && (currentX < GWidth - 1))
                     {
                         // If the route has never gone up and is in the right half (for example
                         // currentX >= 3 when GWidth is 6), "up" is returned as the only choice.
-                        if (!HunGoUp && (currentX >= GWidth / 2))
+                        if (!WentUp && (currentX >= GWidth / 2))
                         {
                             Array.Resize(ref Result, 1);
                             for (i = 0; i <= Result.Length - 1; i++)
@@ -268,17 +268,17 @@ namespace Generate
                 // "down" and "right" have no column or row band limits, only the no-touch rule.
                 if (currentY < GHeight)
                 {
-                    bool IsMore;
-                    IsMore = false;
+                    bool TouchesPath;
+                    TouchesPath = false;
 
                     if (Path.Length > 1)
                         for (i = 0; i <= Path.Length - 2; i++)
                         {
                             if (Math.Abs(PABCSystem.Ord(Path[i][0]) - currentX - 96) +
                                 Math.Abs(PABCSystem.StrToInt(Path[i][2].ToString()) - (currentY + 1)) <= 1)
-                                IsMore = true;
+                                TouchesPath = true;
                         }
-                    if (!IsMore)
+                    if (!TouchesPath)
                     {
                         Array.Resize(ref Result, Result.Length + 1);
                         for (i = 0; i <= Result.Length - 1; i++)
@@ -290,23 +290,23 @@ namespace Generate
 
                 if (currentX > 1)
                 {
-                    bool IsMore;
-                    IsMore = false;
+                    bool TouchesPath;
+                    TouchesPath = false;
 
                     if (Path.Length > 1)
                         for (i = 0; i <= Path.Length - 2; i++)
                         {
                             if (Math.Abs(PABCSystem.Ord(Path[i][0]) - 96 - (currentX - 1)) +
                                 Math.Abs(PABCSystem.StrToInt(Path[i][2].ToString()) - (currentY)) <= 1)
-                                IsMore = true;
+                                TouchesPath = true;
                         }
 
                     // "left" is offered only in rows 3..GHeight-2.
-                    if (!IsMore && (currentY > 2) && (currentY < GHeight - 1))
+                    if (!TouchesPath && (currentY > 2) && (currentY < GHeight - 1))
                     {
-                        // If HunGoDown is false and the route is in the lower half, "left" is
+                        // If WentRight is false and the route is in the lower half, "left" is
                         // returned alone. The early return skips the "right" check.
-                        if (!HunGoDown && (currentY >= GHeight / 2))
+                        if (!WentRight && (currentY >= GHeight / 2))
                         {
                             Array.Resize(ref Result, 1);
                             for (i = 0; i <= Result.Length - 1; i++)
@@ -328,17 +328,17 @@ namespace Generate
 
                 if (currentX < GWidth)
                 {
-                    bool IsMore;
-                    IsMore = false;
+                    bool TouchesPath;
+                    TouchesPath = false;
 
                     if (Path.Length > 1)
                         for (i = 0; i <= Path.Length - 2; i++)
                         {
                             if (Math.Abs(PABCSystem.Ord(Path[i][0]) - 96 - (currentX + 1)) +
                                 Math.Abs(PABCSystem.StrToInt(Path[i][2].ToString()) - (currentY)) <= 1)
-                                IsMore = true;
+                                TouchesPath = true;
                         }
-                    if (!IsMore)
+                    if (!TouchesPath)
                     {
                         Array.Resize(ref Result, Result.Length + 1);
                         for (i = 0; i <= Result.Length - 1; i++)
