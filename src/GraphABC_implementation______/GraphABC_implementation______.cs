@@ -102,11 +102,6 @@ namespace GraphABC_implementation______
 			GraphABC.GraphABC.MainForm().Top = t;
 		}
 		
-		public static Point op_Implicit(Tuple<int,int> Self)
-		{
-			return new Point(Self.Item1, Self.Item2);
-		}
-		
 		public static void InitializeModule()
 		{
 			__InitModule();
